@@ -1,0 +1,10 @@
+namespace IXVEVO.CommonTools.CSI
+{
+    /// <summary>
+    /// Category a log line is filed under.
+    /// </summary>
+    public enum LogCat
+    {
+        PDU
+    }
+}
