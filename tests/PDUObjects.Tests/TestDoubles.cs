@@ -44,6 +44,9 @@ namespace IXVEVO.PDUObjects.CSI.Tests
         }
     }
 
+    /// <summary>
+    /// Configuration whose items each test sets.
+    /// </summary>
     public class TestConfig : IInstallerConfig
     {
         public List<PDUItem> PDUItems { get; set; }
