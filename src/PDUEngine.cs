@@ -121,18 +121,18 @@ namespace IXVEVO.PDUObjects.CSI
 
         /// <summary>
         /// The provider replaces m_pduList with a fresh list on every call, even when it then
-        /// fails, so a failed run leaves a partial or empty list.
+        /// fails, so a failed run leaves a partial or empty list and IsPDUListInitialized false.
         /// </summary>
         public ReturnStatusType ActivatePDUsForThisEngine()
         {
+            m_isPDUListInitialized = false;
             ReturnStatusType rst = m_pduProvider.ResolveAll(this, ref m_pduList);
 
             switch (rst)
             {
                 case ReturnStatusType.NoError:
                     m_logger.LogInfo("Success initializing: " + m_engineName, LogCat.PDU);
-                    // Only a full success sets this flag, and nothing here clears it, so a later
-                    // failed call still reports true.
+                    // Only a full success sets this flag; every call clears it first.
                     m_isPDUListInitialized = true;
                     break;
 

@@ -84,8 +84,10 @@ namespace IXVEVO.PDUObjects.CSI.Tests
         public void FailingClassEndsTheResolveKeepingEarlierPDUs()
         {
             m_config.PDUItems = new List<PDUItem> { Item("Driver", EngineType), Item("Port", EngineType), Item("Help", EngineType) };
-            m_container.FailingClassName = "PortClass";
             TestEngine engine = CreateEngine(m_config);
+            Assert.Equal(ReturnStatusType.NoError, engine.ActivatePDUsForThisEngine());
+            m_container.ResolvedNames.Clear();
+            m_container.FailingClassName = "PortClass";
 
             Assert.Equal(ReturnStatusType.ErrorFatal, engine.ActivatePDUsForThisEngine());
             Assert.False(engine.IsPDUListInitialized);
