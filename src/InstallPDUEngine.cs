@@ -79,9 +79,7 @@ namespace IXVEVO.PDUObjects.CSI
                 foreach (PDUEngineActionItem action in pdu.UninstallActions)
                 {
                     // Items are shared with the uninstall list; only the list object is new.
-                    PDUEngineActionItem pduEngineAction = action;
-
-                    actions.Add(pduEngineAction);
+                    actions.Add(action);
                 }
 
                 pdu.CleanupActions = actions;

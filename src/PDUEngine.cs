@@ -175,9 +175,7 @@ namespace IXVEVO.PDUObjects.CSI
                 {
                     // The items themselves are not cloned; later changes to an item show in both
                     // lists.
-                    PDUEngineActionItem pduEngineAction = action;
-
-                    actions.Add(pduEngineAction);
+                    actions.Add(action);
                 }
 
                 return actions;
