@@ -107,7 +107,7 @@ namespace IXVEVO.PDUObjects.CSI
                     break;
                 case "PAUSE5MINUTES":
                     // 5 * 60 * 1000 = 300000 ms, which blocks the calling thread for five minutes.
-                    rst = Delay((5 * 60 * 1000));
+                    rst = Delay(5 * 60 * 1000);
                     break;
                 default:
                     rst = ReturnStatusType.NoError;
@@ -125,12 +125,10 @@ namespace IXVEVO.PDUObjects.CSI
         /// </summary>
         protected ReturnStatusType Delay(int delayTime)
         {
-            ReturnStatusType rst = ReturnStatusType.NoError;
-
             this.m_logger.LogInfo("Delaying: " + delayTime + " milliseconds...", LogCat.PDU);
             Thread.Sleep(delayTime);
 
-            return rst;
+            return ReturnStatusType.NoError;
         }
     }
 }
